@@ -2,6 +2,8 @@ using UnityEngine;
 
 public partial class AppC_iOS : MonoBehaviour {
 
+	AppCCloud appCCloud;
+
 	// Use this for initialization
 	void Awake () {
 		// Awake runs before any Start, so the SDK is initialized before the banner or cutin is

@@ -1,0 +1,32 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The scene, the player and the stored settings are static, as in Unity: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Launches the game as the start does, on a settings file of the test's own, and drives it with the
+/// device's commands; returns what the player printed.
+/// </summary>
+public abstract class GameTest : IDisposable
+{
+	readonly string prefs = Path.GetTempFileName();
+	protected GameObject GameCtr;
+
+	protected string Run(string commands, params string[] options)
+	{
+		StringWriter output = new StringWriter();
+		Console.SetOut(output);
+		Console.SetError(TextWriter.Null);
+		GameCtr = Program.Launch(["--prefs", prefs, .. options]);
+		Player.Run(new StringReader(commands));
+		return output.ToString();
+	}
+
+	public void Dispose()
+	{
+		File.Delete(prefs);
+	}
+}
