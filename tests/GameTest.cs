@@ -17,10 +17,18 @@ public abstract class GameTest : IDisposable
 
 	protected string Run(string commands, params string[] options)
 	{
-		StringWriter output = new StringWriter();
-		Console.SetOut(output);
 		Console.SetError(TextWriter.Null);
 		GameCtr = Program.Launch(["--prefs", prefs, .. options]);
+		return More(commands);
+	}
+
+	/// <summary>
+	/// Goes on with the game already launched.
+	/// </summary>
+	protected static string More(string commands)
+	{
+		StringWriter output = new StringWriter();
+		Console.SetOut(output);
 		Player.Run(new StringReader(commands));
 		return output.ToString();
 	}

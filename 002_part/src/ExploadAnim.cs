@@ -67,7 +67,7 @@ public class ExploadAnim : UnityEngine.MonoBehaviour
 		offset = new UnityEngine.Vector2(0.4f, 0.0f);
 		((UnityEngine.Component)this).SendMessage("RendTex", UnityEngine.SendMessageOptions.DontRequireReceiver);
 		yield return new UnityEngine.WaitForSeconds(framesPerSecond);
-		offset = new UnityEngine.Vector2(0.8f, 0.0f);
+		offset = new UnityEngine.Vector2(0.6f, 0.0f);
 		((UnityEngine.Component)this).SendMessage("RendTex", UnityEngine.SendMessageOptions.DontRequireReceiver);
 		yield return new UnityEngine.WaitForSeconds(framesPerSecond);
 		offset = new UnityEngine.Vector2(0.8f, 0.0f);

@@ -113,10 +113,10 @@ public class MainGUI : MonoBehaviour
                         string LanguageSetTmp;
                         LanguageSetTmp = PlayerPrefs.GetString("LanguageSet");
 
-                        // Any stored value other than "En", including the empty string when
-                        // nothing was stored, selects Japanese on Android.
+                        // Only a stored "En" or "Jp" overrides; with nothing stored the system
+                        // language stays.
                         if (LanguageSetTmp == "En") LanguageSet = "En";
-                        else LanguageSet = "Jp";
+                        else if (LanguageSetTmp == "Jp") LanguageSet = "Jp";
                 }
 
                 // Must run after LanguageSet is final, since it loads the localised menu textures.
@@ -376,9 +376,7 @@ public class MainGUI : MonoBehaviour
                                 CheckTimerNum = false;
 
                                 keyboardCheck = true;
-                                // The timer fields open the keyboard preloaded with the tempo and
-                                // beat texts, not with the timer values.
-                                keyboard = iPhoneKeyboard.Open (textBoxTmpo, iPhoneKeyboardType.NumberPad);
+                                keyboard = iPhoneKeyboard.Open (textTimerTime, iPhoneKeyboardType.NumberPad);
                         }
 
                         if(GUI.Button (new Rect ((sw*0.49f),(sw*1.5523013f*0.486f)-(UnitSize*0.65f),UnitSize*1.8f,UnitSize*0.9f),textTimerNum,buttonStyle)){
@@ -386,7 +384,7 @@ public class MainGUI : MonoBehaviour
                                 CheckTimerTime = false;
 
                                 keyboardCheck = true;
-                                keyboard = iPhoneKeyboard.Open (textBoxHaku, iPhoneKeyboardType.NumberPad);
+                                keyboard = iPhoneKeyboard.Open (textTimerNum, iPhoneKeyboardType.NumberPad);
                         }
 
                         // keyboardCheck separates timer-page keyboard use from the tempo page,
