@@ -1,6 +1,6 @@
 // Stand-in for Unity's player and the phone, not Unity's code: it runs the frames (Awake and Start on
 // the first, then Update, coroutines, animations and OnGUI on each) at 60 a second, and reads the
-// device's commands, one a line: tap NAME [N], tap X Y, type [TEXT], wait S, show, quit.
+// device's commands, one a line: tap NAME [N], tap X Y, type [TEXT|""], wait S, show, quit.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -145,7 +145,8 @@ namespace UnityEngine
 							Console.WriteLine("no keyboard is open");
 							break;
 						}
-						iPhoneKeyboard.open.text = rest == "" ? iPhoneKeyboard.open.text : rest;
+						// Left out, the text stays as it opened; "" empties it.
+						iPhoneKeyboard.open.text = rest == "" ? iPhoneKeyboard.open.text : rest == "\"\"" ? "" : rest;
 						iPhoneKeyboard.open.done = true;
 						Frame();
 						break;

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -31,6 +33,14 @@ public abstract class GameTest : IDisposable
 		Console.SetOut(output);
 		Player.Run(new StringReader(commands));
 		return output.ToString();
+	}
+
+	/// <summary>
+	/// The times printed on the lines that hold this text.
+	/// </summary>
+	protected static double[] Times(string output, string text)
+	{
+		return Regex.Matches(output, @"\[([\d.]+)\] " + Regex.Escape(text)).Select(m => double.Parse(m.Groups[1].Value)).ToArray();
 	}
 
 	public void Dispose()
