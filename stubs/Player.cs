@@ -205,12 +205,8 @@ namespace UnityEngine
 			foreach (GameObject o in objects)
 			{
 				GUIText text = o.GetComponent<GUIText>();
-				string line = "  " + o.name + " y " + o.transform.localPosition.y;
-				if (text != null)
-				{
-					float x = o.transform.localPosition.x;
-					line = "  " + o.name + " \"" + text.text + "\" " + (x >= 0 && x <= 1 ? "on screen" : "off screen");
-				}
+				Vector3 position = o.transform.localPosition;
+				string line = "  " + o.name + (text == null ? " y " + position.y : " \"" + text.text + "\" " + (position.x >= 0 && position.x <= 1 ? "on screen" : "off screen"));
 				if (o.animation != null)
 				{
 					AnimationState state = o.animation.playing;
