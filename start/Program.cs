@@ -36,7 +36,7 @@ public static class Program
 			}
 		}
 		string[] size = screen.Split('x');
-		// MainGUI's constructor reads the screen, so it is set before the scene is built.
+		// MainGUI.Start reads the screen; it is set before the scene is built.
 		Screen.width = int.Parse(size[0]);
 		Screen.height = int.Parse(size[1]);
 		PlayerPrefs.Open(prefs);

@@ -24,11 +24,11 @@ public class SettingsTests : GameTest
 	}
 
 	[Fact]
-	public void EmptyTempoFieldKeepsThePageOpenAndTheSavedTempo()
+	public void EmptyTempoFieldKeepsTheSavedTempo()
 	{
 		string output = Run("tap ConfigButton\ntap MainSettingTempo\ntap 60\ntype 90\ntap OK\ntap MainSettingTempo\ntap 90\ntype \"\"\ntap OK\nshow");
 
-		Assert.Contains("texture ConfigMenuA_En at", output);
+		Assert.Contains("button MainSettingTempo at", output);
 		Assert.Equal(90, PlayerPrefs.GetInt("Tempo"));
 	}
 

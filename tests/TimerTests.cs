@@ -40,9 +40,9 @@ public class TimerTests : GameTest
 	}
 
 	[Fact]
-	public void ZeroTypedTurnsThatLimitOff()
+	public void ZeroOrNothingTypedTurnsThatLimitOff()
 	{
-		Run("tap ConfigButton\ntap MainSettingTimer\ntap -- 2\ntype 4\ntap 4\ntype 0\ntap Time1\ntap 60\ntype 0\ntap OK");
+		Run("tap ConfigButton\ntap MainSettingTimer\ntap -- 2\ntype 4\ntap 4\ntype 0\ntap Time1\ntap 60\ntype 0\ntap Time1\ntap 60\ntype \"\"\ntap OK");
 
 		Assert.Equal("--", PlayerPrefs.GetString("textTimerTime"));
 		Assert.Equal("--", PlayerPrefs.GetString("textTimerNum"));

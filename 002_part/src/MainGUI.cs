@@ -86,18 +86,12 @@ public class MainGUI : MonoBehaviour
 
         bool AndroidCheck;
 
-        /// <summary>
-        /// Reads Screen in a MonoBehaviour constructor; Unity may run this off the main thread or
-        /// at edit time, so the values can differ from the ones seen in Start.
-        /// </summary>
-        public MainGUI () {
+        public void Start()
+        {
                 sw=Screen.width;
                 sh=Screen.height;
                 UnitSize = (int)(sw*0.2f);
-        }
 
-        public void Start()
-        {
                 ConfigBGTex      = Resources.Load("GUI/ConfigBG_JP") as Texture2D;
 
                 // The system language only sets the default; on Android the value stored under
@@ -226,8 +220,8 @@ public class MainGUI : MonoBehaviour
                         GUI.DrawTexture (new Rect (0,0,sw,(sw*1.5523013f)), ConfigBGTex);
                         if(GUI.Button (new Rect (sw-(UnitSize*0.9f*1.1f),UnitSize*0.9f* 0.1f,UnitSize*0.9f,UnitSize*0.9f)," ","OK")){
                                 // Save before TimerCheck, which reads the timer strings just
-                                // saved; both int.Parse calls in the save throw on empty or
-                                // non-numeric field text.
+                                // saved; both int.Parse calls in the save throw on non-numeric
+                                // field text.
                                 ConfigSaveData();
                                 TimerCheck();
 
@@ -273,15 +267,15 @@ public class MainGUI : MonoBehaviour
                                 keyboard = iPhoneKeyboard.Open (textBoxHaku, iPhoneKeyboardType.NumberPad);
                         }
 
-                        // Keyboard text replaces whichever field opened it; the flag is cleared so
-                        // a finished keyboard is not applied twice.
+                        // Keyboard text replaces whichever field opened it, unless it is empty; the
+                        // flag is cleared so a finished keyboard is not applied twice.
                         if(keyboard != null && keyboard.done){
                                 if(CheckTempo == true){
-                                        textBoxTmpo = keyboard.text;
+                                        if (keyboard.text != "") textBoxTmpo = keyboard.text;
                                         CheckTempo = false;
                                 }
                                 else if(CheckHaku == true){
-                                        textBoxHaku = keyboard.text;
+                                        if (keyboard.text != "") textBoxHaku = keyboard.text;
                                         CheckHaku = false;
                                 }
                         }
@@ -395,9 +389,9 @@ public class MainGUI : MonoBehaviour
                                         if(CheckTimerTime == true){
                                                 textTimerTime = keyboard.text;
 
-                                                // Entering 0 turns that timer mode off; any other
-                                                // value clears the other mode.
-                                                if (textTimerTime == "0") 
+                                                // Entering 0, or nothing, turns that timer mode off;
+                                                // any other value clears the other mode.
+                                                if (textTimerTime == "0" || textTimerTime == "") 
                                                 {
                                                         textTimerTime = "--";
                                                         CheckTimerTime = false;
@@ -407,7 +401,7 @@ public class MainGUI : MonoBehaviour
                                         else if(CheckTimerNum == true){
                                                 textTimerNum = keyboard.text;
 
-                                                if (textTimerNum == "0") 
+                                                if (textTimerNum == "0" || textTimerNum == "") 
                                                 {
                                                         textTimerNum = "--";
                                                         CheckTimerNum = false;
@@ -638,10 +632,8 @@ public class MainGUI : MonoBehaviour
                 textTimerTime = PlayerPrefs.GetString("textTimerTime");
                 textTimerNum = PlayerPrefs.GetString("textTimerNum");
 
-                // The Check flags are only ever set here, never cleared, so a stale selection can
-                // persist.
-                if (textTimerTime != "--") CheckTimerTime = true;
-                if (textTimerNum != "--") CheckTimerNum = true;
+                if (textTimerTime != "--") CheckTimerTime = true; else CheckTimerTime = false;
+                if (textTimerNum != "--") CheckTimerNum = true; else CheckTimerNum = false;
 
                 Debug.Log("textTimerTime ==> " + CheckTimerTime + textTimerTime + "          textTimerNum ==> " + CheckTimerNum + textTimerNum);
 
