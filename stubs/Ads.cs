@@ -5,17 +5,14 @@ using UnityEngine;
 public class AdMobManager
 {
 	public static AdMobManager instance = new AdMobManager();
-	public bool shown;
 
 	public void show()
 	{
-		shown = true;
 		Player.Print("ad shown");
 	}
 
 	public void hide()
 	{
-		shown = false;
 		Player.Print("ad hidden");
 	}
 
