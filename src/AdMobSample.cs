@@ -9,34 +9,21 @@ public class AdMobSample : UnityEngine.MonoBehaviour
 	/// </summary>
 	public new virtual void OnGUI()
 	{
-		int __counter = 0;
-		float __printY = 0f;
+		int row = 0;
 
-		int visibleLabelTextCounter;
-
-		if (UnityEngine.GUI.Button(new UnityEngine.Rect(__printY, (float)((visibleLabelTextCounter = __counter) * 100), (float)UnityEngine.Screen.width, (float)100), "Hide Ad"))
+		if (UnityEngine.GUI.Button(new UnityEngine.Rect(0, row++ * 100, UnityEngine.Screen.width, 100), "Hide Ad"))
 		{
 			AdMobManager.instance.hide();
 		}
 
-		__counter = visibleLabelTextCounter + 1;
-
-		int visibleLabelTextCounter2;
-
-		if (UnityEngine.GUI.Button(new UnityEngine.Rect(__printY, (float)((visibleLabelTextCounter2 = __counter) * 100), (float)UnityEngine.Screen.width, (float)100), "Show Ad"))
+		if (UnityEngine.GUI.Button(new UnityEngine.Rect(0, row++ * 100, UnityEngine.Screen.width, 100), "Show Ad"))
 		{
 			AdMobManager.instance.show();
 		}
 
-		__counter = visibleLabelTextCounter2 + 1;
-
-		int visibleLabelTextCounter1;
-
-		if (UnityEngine.GUI.Button(new UnityEngine.Rect(__printY, (float)((visibleLabelTextCounter1 = __counter) * 100), (float)UnityEngine.Screen.width, (float)100), "Refresh Ad"))
+		if (UnityEngine.GUI.Button(new UnityEngine.Rect(0, row++ * 100, UnityEngine.Screen.width, 100), "Refresh Ad"))
 		{
 			AdMobManager.instance.refresh();
 		}
-
-		__counter = visibleLabelTextCounter1 + 1;
 	}
 }

@@ -23,19 +23,19 @@ public class CountDownObj : UnityEngine.MonoBehaviour
 	public virtual void InitCountDown()
 	{
 		UnityEngine.AnimationEvent evt7 = new UnityEngine.AnimationEvent();
-		evt7.time = ((UnityEngine.Component)this).animation["Base"].clip.length * 0.133333f;
+		evt7.time = animation["Base"].clip.length * 0.133333f;
 		evt7.functionName = "PlayStepSound";
-		((UnityEngine.Component)this).animation["Base"].clip.AddEvent(evt7);
+		animation["Base"].clip.AddEvent(evt7);
 
 		UnityEngine.AnimationEvent evt6 = new UnityEngine.AnimationEvent();
-		evt6.time = ((UnityEngine.Component)this).animation["Base"].clip.length * 0.466666f;
+		evt6.time = animation["Base"].clip.length * 0.466666f;
 		evt6.functionName = "PlayStepSound";
-		((UnityEngine.Component)this).animation["Base"].clip.AddEvent(evt6);
+		animation["Base"].clip.AddEvent(evt6);
 
 		UnityEngine.AnimationEvent evt8 = new UnityEngine.AnimationEvent();
-		evt8.time = ((UnityEngine.Component)this).animation["Base"].clip.length * 0.799999f;
+		evt8.time = animation["Base"].clip.length * 0.799999f;
 		evt8.functionName = "PlayStepSound";
-		((UnityEngine.Component)this).animation["Base"].clip.AddEvent(evt8);
+		animation["Base"].clip.AddEvent(evt8);
 	}
 
 	/// <summary>
@@ -43,7 +43,7 @@ public class CountDownObj : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void PlayStepSound()
 	{
-		((UnityEngine.Component)this).audio.PlayOneShot(audioClip[SoundSelect]);
+		audio.PlayOneShot(audioClip[SoundSelect]);
 	}
 
 	public virtual void SoundSet(int inputValue)

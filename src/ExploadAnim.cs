@@ -44,41 +44,41 @@ public class ExploadAnim : UnityEngine.MonoBehaviour
 		// 0.5, then along the row at y 0.
 		size = new UnityEngine.Vector2(1.0f / uvAnimationTileX, 1.0f / uvAnimationTileY);
 		offset = new UnityEngine.Vector2(0.0f, 0.5f);
-		((UnityEngine.Component)this).SendMessage("RendTex", UnityEngine.SendMessageOptions.DontRequireReceiver);
+		SendMessage("RendTex", UnityEngine.SendMessageOptions.DontRequireReceiver);
 		yield return new UnityEngine.WaitForSeconds(framesPerSecond);
 		offset = new UnityEngine.Vector2(0.2f, 0.5f);
-		((UnityEngine.Component)this).SendMessage("RendTex", UnityEngine.SendMessageOptions.DontRequireReceiver);
+		SendMessage("RendTex", UnityEngine.SendMessageOptions.DontRequireReceiver);
 		yield return new UnityEngine.WaitForSeconds(framesPerSecond);
 		offset = new UnityEngine.Vector2(0.4f, 0.5f);
-		((UnityEngine.Component)this).SendMessage("RendTex", UnityEngine.SendMessageOptions.DontRequireReceiver);
+		SendMessage("RendTex", UnityEngine.SendMessageOptions.DontRequireReceiver);
 		yield return new UnityEngine.WaitForSeconds(framesPerSecond);
 		offset = new UnityEngine.Vector2(0.6f, 0.5f);
-		((UnityEngine.Component)this).SendMessage("RendTex", UnityEngine.SendMessageOptions.DontRequireReceiver);
+		SendMessage("RendTex", UnityEngine.SendMessageOptions.DontRequireReceiver);
 		yield return new UnityEngine.WaitForSeconds(framesPerSecond);
 		offset = new UnityEngine.Vector2(0.8f, 0.5f);
-		((UnityEngine.Component)this).SendMessage("RendTex", UnityEngine.SendMessageOptions.DontRequireReceiver);
+		SendMessage("RendTex", UnityEngine.SendMessageOptions.DontRequireReceiver);
 		yield return new UnityEngine.WaitForSeconds(framesPerSecond);
 		offset = new UnityEngine.Vector2(0.0f, 0.0f);
-		((UnityEngine.Component)this).SendMessage("RendTex", UnityEngine.SendMessageOptions.DontRequireReceiver);
+		SendMessage("RendTex", UnityEngine.SendMessageOptions.DontRequireReceiver);
 		yield return new UnityEngine.WaitForSeconds(framesPerSecond);
 		offset = new UnityEngine.Vector2(0.2f, 0.0f);
-		((UnityEngine.Component)this).SendMessage("RendTex", UnityEngine.SendMessageOptions.DontRequireReceiver);
+		SendMessage("RendTex", UnityEngine.SendMessageOptions.DontRequireReceiver);
 		yield return new UnityEngine.WaitForSeconds(framesPerSecond);
 		offset = new UnityEngine.Vector2(0.4f, 0.0f);
-		((UnityEngine.Component)this).SendMessage("RendTex", UnityEngine.SendMessageOptions.DontRequireReceiver);
+		SendMessage("RendTex", UnityEngine.SendMessageOptions.DontRequireReceiver);
 		yield return new UnityEngine.WaitForSeconds(framesPerSecond);
 		offset = new UnityEngine.Vector2(0.6f, 0.0f);
-		((UnityEngine.Component)this).SendMessage("RendTex", UnityEngine.SendMessageOptions.DontRequireReceiver);
+		SendMessage("RendTex", UnityEngine.SendMessageOptions.DontRequireReceiver);
 		yield return new UnityEngine.WaitForSeconds(framesPerSecond);
 		offset = new UnityEngine.Vector2(0.8f, 0.0f);
-		((UnityEngine.Component)this).SendMessage("RendTex", UnityEngine.SendMessageOptions.DontRequireReceiver);
+		SendMessage("RendTex", UnityEngine.SendMessageOptions.DontRequireReceiver);
 		yield return new UnityEngine.WaitForSeconds(framesPerSecond);
 
 		// Dropping to y -10 hides the finished effect. MainCtr raises it to y 0.3 again before the
 		// next explosion.
-		UnityEngine.Vector3 position = ((UnityEngine.Component)this).transform.localPosition;
+		UnityEngine.Vector3 position = transform.localPosition;
 		position.y = -10;
-		((UnityEngine.Component)this).transform.localPosition = position;
+		transform.localPosition = position;
 	}
 
 	/// <summary>
@@ -87,7 +87,7 @@ public class ExploadAnim : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void RendTex()
 	{
-		((UnityEngine.Component)this).renderer.material.SetTextureOffset("_MainTex", offset);
-		((UnityEngine.Component)this).renderer.material.SetTextureScale("_MainTex", size);
+		renderer.material.SetTextureOffset("_MainTex", offset);
+		renderer.material.SetTextureScale("_MainTex", size);
 	}
 }

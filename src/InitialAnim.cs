@@ -42,38 +42,38 @@ public class InitialAnim : UnityEngine.MonoBehaviour
 		UnityEngine.AnimationEvent evt7 = new UnityEngine.AnimationEvent();
 		evt7.time = 0.0f;
 		evt7.functionName = "PlayStepSound";
-		((UnityEngine.Component)this).animation[AnimType].clip.AddEvent(evt7);
+		animation[AnimType].clip.AddEvent(evt7);
 
 		UnityEngine.AnimationEvent evt6 = new UnityEngine.AnimationEvent();
 		evt6.functionName = "PlayStepSound";
-		evt6.time = ((UnityEngine.Component)this).animation[AnimType].clip.length / 2;
-		((UnityEngine.Component)this).animation[AnimType].clip.AddEvent(evt6);
+		evt6.time = animation[AnimType].clip.length / 2;
+		animation[AnimType].clip.AddEvent(evt6);
 
 		UnityEngine.AnimationEvent evt8 = new UnityEngine.AnimationEvent();
 		evt8.functionName = "PlayCrickSound";
 		evt8.time = 0.0f;
-		((UnityEngine.Component)this).animation[AnimType].clip.AddEvent(evt8);
+		animation[AnimType].clip.AddEvent(evt8);
 
 		UnityEngine.AnimationEvent evt4 = new UnityEngine.AnimationEvent();
 		evt4.functionName = "PlayCrickSound";
-		evt4.time = ((UnityEngine.Component)this).animation[AnimType].clip.length / 2;
-		((UnityEngine.Component)this).animation[AnimType].clip.AddEvent(evt4);
+		evt4.time = animation[AnimType].clip.length / 2;
+		animation[AnimType].clip.AddEvent(evt4);
 	}
 
 	public virtual void PlayStepSound()
 	{
-		float positionY = ((UnityEngine.Component)this).transform.localPosition.y;
+		float positionY = transform.localPosition.y;
 		// Objects parked at y -10 count as hidden; anything at or below -5 stays silent.
 		if (!(positionY <= -5))
 		{
-			((UnityEngine.Component)this).audio.PlayOneShot(audioClip[SoundSelect]);
+			audio.PlayOneShot(audioClip[SoundSelect]);
 		}
 		CountAnim();
 	}
 
 	public virtual void PlayCrickSound()
 	{
-		float positionY = ((UnityEngine.Component)this).transform.localPosition.y;
+		float positionY = transform.localPosition.y;
 		animCount += 1;
 		// Accents sound on every ClickValue-th accent event; ClickValue 3 plays on events 3, 6 and
 		// 9. The counter keeps advancing while the object is hidden.
@@ -81,7 +81,7 @@ public class InitialAnim : UnityEngine.MonoBehaviour
 		{
 			if (!(positionY <= -5))
 			{
-				((UnityEngine.Component)this).audio.PlayOneShot(audioClipCrick[SoundSelect]);
+				audio.PlayOneShot(audioClipCrick[SoundSelect]);
 			}
 			animCount = 0;
 		}
@@ -98,7 +98,7 @@ public class InitialAnim : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void CountAnim()
 	{
-		float positionY = ((UnityEngine.Component)this).transform.localPosition.y;
+		float positionY = transform.localPosition.y;
 		if (!(positionY <= -5))
 		{
 			this.GameCtrObj.SendMessage("CountAnimNum");

@@ -85,23 +85,23 @@ public class MainCtr : UnityEngine.MonoBehaviour
 		}
 		LoadData();
 
-		UnityEngine.Vector3 speedTextPosition = ((UnityEngine.Component)SpeedTextObj).transform.localPosition;
+		UnityEngine.Vector3 speedTextPosition = SpeedTextObj.transform.localPosition;
 		// GUIText uses viewport units: x 0.5 centres the text and x 10 puts it off screen. Only
 		// one of the tempo and timer texts is shown.
 		speedTextPosition.x = 0.5f;
-		((UnityEngine.Component)SpeedTextObj).transform.localPosition = speedTextPosition;
+		SpeedTextObj.transform.localPosition = speedTextPosition;
 
-		UnityEngine.Vector3 timeTextPosition = ((UnityEngine.Component)TimeTextObj).transform.localPosition;
+		UnityEngine.Vector3 timeTextPosition = TimeTextObj.transform.localPosition;
 		timeTextPosition.x = 10.0f;
-		((UnityEngine.Component)TimeTextObj).transform.localPosition = timeTextPosition;
+		TimeTextObj.transform.localPosition = timeTextPosition;
 
 		// Each call adds events to the named clip, so these run only once. Repeating them would
 		// double the beat and accent sounds.
-		WanpopoObj.SendMessage("WanpopoInitialAnimations", (object)"YokoYure");
-		WanpopoObj.SendMessage("WanpopoInitialAnimations", (object)"JumpA");
-		WanpopoObj.SendMessage("WanpopoInitialAnimations", (object)"DanceA");
-		WanpopoObj.SendMessage("WanpopoInitialAnimations", (object)"SMotion");
-		MeteroObj.SendMessage("WanpopoInitialAnimations", (object)"Flick");
+		WanpopoObj.SendMessage("WanpopoInitialAnimations", "YokoYure");
+		WanpopoObj.SendMessage("WanpopoInitialAnimations", "JumpA");
+		WanpopoObj.SendMessage("WanpopoInitialAnimations", "DanceA");
+		WanpopoObj.SendMessage("WanpopoInitialAnimations", "SMotion");
+		MeteroObj.SendMessage("WanpopoInitialAnimations", "Flick");
 	}
 
 	public new virtual void Update()
@@ -117,13 +117,13 @@ public class MainCtr : UnityEngine.MonoBehaviour
 			PreTextTimerTime = stringTimer;
 			// At zero the run stops and the saved limit is reloaded, so the next run starts from
 			// the full time.
-			if (!((double)Timer > 0))
+			if (!(Timer > 0))
 			{
 				TimerON = false;
 				WanpopoAnimStop();
 				Timer = UnityBuiltins.parseFloat(UnityEngine.PlayerPrefs.GetString("textTimerTime"));
 				TimeTextObj.text = TimeToTime(Timer);
-				((UnityEngine.Component)this).SendMessage("StartButtonON");
+				SendMessage("StartButtonON");
 			}
 		}
 
@@ -137,7 +137,7 @@ public class MainCtr : UnityEngine.MonoBehaviour
 		if (AnimStart)
 		{
 			TimerTextAnim += UnityEngine.Time.deltaTime;
-			if (!(TimerTextAnim <= (float)delayValue))
+			if (!(TimerTextAnim <= delayValue))
 			{
 				if (AnimCount <= RandomAnimMode)
 				{
@@ -155,7 +155,7 @@ public class MainCtr : UnityEngine.MonoBehaviour
 					meteroPosition.y = -10;
 					MeteroObj.transform.localPosition = meteroPosition;
 
-					WanpopoSurfaceObj.renderer.material.mainTexture = (UnityEngine.Texture)WanpopoTex[NowTexNum];
+					WanpopoSurfaceObj.renderer.material.mainTexture = WanpopoTex[NowTexNum];
 					WanpopoObj.animation[AnimType].speed = WanpopoAnimSpeed;
 					WanpopoObj.animation.CrossFade(AnimType, 0.15f);
 				}
@@ -178,7 +178,7 @@ public class MainCtr : UnityEngine.MonoBehaviour
 
 				WanpopoObj.animation[animTypeTmp].speed = WanpopoAnimSpeed;
 				WanpopoObj.animation.CrossFade(animTypeTmp, 0.05f);
-				UnityEngine.Debug.Log((object)"Hit");
+				UnityEngine.Debug.Log("Hit");
 				AnimCount += 1;
 			}
 		}
@@ -214,7 +214,7 @@ public class MainCtr : UnityEngine.MonoBehaviour
 		{
 			// The integer Range excludes its maximum, so RandValue is 1 to 4.
 			int RandValue = UnityEngine.Random.Range(1, 5);
-			UnityEngine.Debug.Log((object)(RuntimeServices.op_Addition("RandValue ===> ", (object)RandValue)));
+			UnityEngine.Debug.Log(RuntimeServices.op_Addition("RandValue ===> ", (object)RandValue));
 			if (RandValue == 1)
 			{
 				AnimType = "YokoYure";
@@ -260,12 +260,12 @@ public class MainCtr : UnityEngine.MonoBehaviour
 	public virtual System.Collections.IEnumerator WanpopoAnimPlay()
 	{
 		LoadData();
-		WanpopoObj.SendMessage("SoundSet", (object)SoundType);
-		MeteroObj.SendMessage("SoundSet", (object)SoundType);
-		this.CountDownObj.SendMessage("SoundSet", (object)SoundType);
+		WanpopoObj.SendMessage("SoundSet", SoundType);
+		MeteroObj.SendMessage("SoundSet", SoundType);
+		this.CountDownObj.SendMessage("SoundSet", SoundType);
 		PlayCountDown();
 		TempoTexCheck();
-		((UnityEngine.Component)this).SendMessage("StopButtonON");
+		SendMessage("StopButtonON");
 		SelectAnimType();
 		// TimerON is set only after this lead-in, so a time limit does not count down during the
 		// countdown.
@@ -274,7 +274,7 @@ public class MainCtr : UnityEngine.MonoBehaviour
 		WanpopoObj.animation.CrossFade(AnimType, 1.0f);
 		MeteroObj.animation["Flick"].speed = WanpopoAnimSpeed;
 		MeteroObj.animation.Play("Flick");
-		((UnityEngine.Component)this).SendMessage("StopButtonON");
+		SendMessage("StopButtonON");
 		TimerON = true;
 	}
 
@@ -337,13 +337,13 @@ public class MainCtr : UnityEngine.MonoBehaviour
 	{
 		if (!TimerTimeON && !TimerNumON)
 		{
-			UnityEngine.Vector3 speedTextPosition = ((UnityEngine.Component)SpeedTextObj).transform.localPosition;
+			UnityEngine.Vector3 speedTextPosition = SpeedTextObj.transform.localPosition;
 			speedTextPosition.x = 0.5f;
-			((UnityEngine.Component)SpeedTextObj).transform.localPosition = speedTextPosition;
+			SpeedTextObj.transform.localPosition = speedTextPosition;
 
-			UnityEngine.Vector3 timeTextPosition = ((UnityEngine.Component)TimeTextObj).transform.localPosition;
+			UnityEngine.Vector3 timeTextPosition = TimeTextObj.transform.localPosition;
 			timeTextPosition.x = 10.0f;
-			((UnityEngine.Component)TimeTextObj).transform.localPosition = timeTextPosition;
+			TimeTextObj.transform.localPosition = timeTextPosition;
 		}
 	}
 
@@ -351,13 +351,13 @@ public class MainCtr : UnityEngine.MonoBehaviour
 	{
 		TimerTimeON = true;
 		TimerNumON = false;
-		UnityEngine.Vector3 speedTextPosition = ((UnityEngine.Component)SpeedTextObj).transform.localPosition;
+		UnityEngine.Vector3 speedTextPosition = SpeedTextObj.transform.localPosition;
 		speedTextPosition.x = 10.0f;
-		((UnityEngine.Component)SpeedTextObj).transform.localPosition = speedTextPosition;
+		SpeedTextObj.transform.localPosition = speedTextPosition;
 
-		UnityEngine.Vector3 timeTextPosition = ((UnityEngine.Component)TimeTextObj).transform.localPosition;
+		UnityEngine.Vector3 timeTextPosition = TimeTextObj.transform.localPosition;
 		timeTextPosition.x = 0.5f;
-		((UnityEngine.Component)TimeTextObj).transform.localPosition = timeTextPosition;
+		TimeTextObj.transform.localPosition = timeTextPosition;
 
 		Timer = UnityBuiltins.parseFloat(inputTimerTime);
 		TimeTextObj.text = TimeToTime(Timer);
@@ -367,13 +367,13 @@ public class MainCtr : UnityEngine.MonoBehaviour
 	{
 		TimerTimeON = false;
 		TimerNumON = true;
-		UnityEngine.Vector3 speedTextPosition = ((UnityEngine.Component)SpeedTextObj).transform.localPosition;
+		UnityEngine.Vector3 speedTextPosition = SpeedTextObj.transform.localPosition;
 		speedTextPosition.x = 10.0f;
-		((UnityEngine.Component)SpeedTextObj).transform.localPosition = speedTextPosition;
+		SpeedTextObj.transform.localPosition = speedTextPosition;
 
-		UnityEngine.Vector3 timeTextPosition = ((UnityEngine.Component)TimeTextObj).transform.localPosition;
+		UnityEngine.Vector3 timeTextPosition = TimeTextObj.transform.localPosition;
 		timeTextPosition.x = 0.5f;
-		((UnityEngine.Component)TimeTextObj).transform.localPosition = timeTextPosition;
+		TimeTextObj.transform.localPosition = timeTextPosition;
 
 		TimerNum = inputTimerNum;
 		TimerNumStart = inputTimerNum;
@@ -417,7 +417,7 @@ public class MainCtr : UnityEngine.MonoBehaviour
 				WanpopoAnimStop();
 				TimerNum = UnityBuiltins.parseInt(UnityEngine.PlayerPrefs.GetString("textTimerNum"));
 				TimeTextObj.text = TimeToNum(TimerNum);
-				((UnityEngine.Component)this).SendMessage("StartButtonON");
+				SendMessage("StartButtonON");
 			}
 		}
 	}
@@ -436,19 +436,19 @@ public class MainCtr : UnityEngine.MonoBehaviour
 			// A Haku of 0 sends 100000000, which in practice is never reached, so no accent plays.
 			if (haku != 0)
 			{
-				WanpopoObj.SendMessage("LoadHaku", (object)haku);
+				WanpopoObj.SendMessage("LoadHaku", haku);
 			}
 			if (haku == 0)
 			{
-				WanpopoObj.SendMessage("LoadHaku", (object)100000000);
+				WanpopoObj.SendMessage("LoadHaku", 100000000);
 			}
 			if (haku != 0)
 			{
-				MeteroObj.SendMessage("LoadHaku", (object)haku);
+				MeteroObj.SendMessage("LoadHaku", haku);
 			}
 			if (haku == 0)
 			{
-				MeteroObj.SendMessage("LoadHaku", (object)100000000);
+				MeteroObj.SendMessage("LoadHaku", 100000000);
 			}
 			SliderValue = UnityEngine.PlayerPrefs.GetFloat("SoundValue");
 			string textTimerTime = UnityEngine.PlayerPrefs.GetString("textTimerTime");
@@ -467,7 +467,7 @@ public class MainCtr : UnityEngine.MonoBehaviour
 				TimerTimeON = false;
 				TimerNumON = false;
 			}
-			((UnityEngine.Component)this).SendMessage("TimerCheck");
+			SendMessage("TimerCheck");
 			bool timerONCheckFG;
 			if (textTimerTime == "--" && textTimerNum == "--")
 			{
@@ -477,10 +477,10 @@ public class MainCtr : UnityEngine.MonoBehaviour
 			{
 				timerONCheckFG = true;
 			}
-			((UnityEngine.Component)this).SendMessage("TimerONCheckGUI", (object)timerONCheckFG);
+			SendMessage("TimerONCheckGUI", timerONCheckFG);
 			string[] sendStrings = null;
 			sendStrings = new string[] { textTimerTime, textTimerNum };
-			((UnityEngine.Component)this).SendMessage("textTimerSetGUI", (object)sendStrings);
+			SendMessage("textTimerSetGUI", sendStrings);
 			SoundType = UnityEngine.PlayerPrefs.GetInt("SoundType");
 			FlashMode = UnityEngine.PlayerPrefs.GetInt("FlashMode");
 		}
@@ -514,14 +514,14 @@ public class MainCtr : UnityEngine.MonoBehaviour
 		{
 			NowTexNum = 8;
 		}
-		WanpopoSurfaceObj.renderer.material.mainTexture = (UnityEngine.Texture)WanpopoTex[NowTexNum];
+		WanpopoSurfaceObj.renderer.material.mainTexture = WanpopoTex[NowTexNum];
 	}
 
 	public virtual void ChangeWanpopoTexReset()
 	{
 		NowTexNum = 0;
 		AnimCount = 0;
-		WanpopoSurfaceObj.renderer.material.mainTexture = (UnityEngine.Texture)WanpopoTex[NowTexNum];
+		WanpopoSurfaceObj.renderer.material.mainTexture = WanpopoTex[NowTexNum];
 		AnimStart = false;
 	}
 
