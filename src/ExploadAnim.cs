@@ -9,21 +9,21 @@ public class ExploadAnim : UnityEngine.MonoBehaviour
 
 	private float uvAnimationTileY;
 
-	private float framesPerSecond;
+	private float secondsPerFrame;
 
 	private UnityEngine.Vector2 offset;
 
 	private UnityEngine.Vector2 size;
 
 	/// <summary>
-	/// The sheet holds 5 columns by 2 rows of tiles. framesPerSecond is used as the wait in seconds
+	/// The sheet holds 5 columns by 2 rows of tiles; secondsPerFrame is the wait in seconds
 	/// between tiles.
 	/// </summary>
 	public ExploadAnim()
 	{
 		uvAnimationTileX = 5.0f;
 		uvAnimationTileY = 2.0f;
-		framesPerSecond = 0.075f;
+		secondsPerFrame = 0.075f;
 	}
 
 	public new virtual void Start()
@@ -45,34 +45,34 @@ public class ExploadAnim : UnityEngine.MonoBehaviour
 		size = new UnityEngine.Vector2(1.0f / uvAnimationTileX, 1.0f / uvAnimationTileY);
 		offset = new UnityEngine.Vector2(0.0f, 0.5f);
 		SendMessage("RendTex", UnityEngine.SendMessageOptions.DontRequireReceiver);
-		yield return new UnityEngine.WaitForSeconds(framesPerSecond);
+		yield return new UnityEngine.WaitForSeconds(secondsPerFrame);
 		offset = new UnityEngine.Vector2(0.2f, 0.5f);
 		SendMessage("RendTex", UnityEngine.SendMessageOptions.DontRequireReceiver);
-		yield return new UnityEngine.WaitForSeconds(framesPerSecond);
+		yield return new UnityEngine.WaitForSeconds(secondsPerFrame);
 		offset = new UnityEngine.Vector2(0.4f, 0.5f);
 		SendMessage("RendTex", UnityEngine.SendMessageOptions.DontRequireReceiver);
-		yield return new UnityEngine.WaitForSeconds(framesPerSecond);
+		yield return new UnityEngine.WaitForSeconds(secondsPerFrame);
 		offset = new UnityEngine.Vector2(0.6f, 0.5f);
 		SendMessage("RendTex", UnityEngine.SendMessageOptions.DontRequireReceiver);
-		yield return new UnityEngine.WaitForSeconds(framesPerSecond);
+		yield return new UnityEngine.WaitForSeconds(secondsPerFrame);
 		offset = new UnityEngine.Vector2(0.8f, 0.5f);
 		SendMessage("RendTex", UnityEngine.SendMessageOptions.DontRequireReceiver);
-		yield return new UnityEngine.WaitForSeconds(framesPerSecond);
+		yield return new UnityEngine.WaitForSeconds(secondsPerFrame);
 		offset = new UnityEngine.Vector2(0.0f, 0.0f);
 		SendMessage("RendTex", UnityEngine.SendMessageOptions.DontRequireReceiver);
-		yield return new UnityEngine.WaitForSeconds(framesPerSecond);
+		yield return new UnityEngine.WaitForSeconds(secondsPerFrame);
 		offset = new UnityEngine.Vector2(0.2f, 0.0f);
 		SendMessage("RendTex", UnityEngine.SendMessageOptions.DontRequireReceiver);
-		yield return new UnityEngine.WaitForSeconds(framesPerSecond);
+		yield return new UnityEngine.WaitForSeconds(secondsPerFrame);
 		offset = new UnityEngine.Vector2(0.4f, 0.0f);
 		SendMessage("RendTex", UnityEngine.SendMessageOptions.DontRequireReceiver);
-		yield return new UnityEngine.WaitForSeconds(framesPerSecond);
+		yield return new UnityEngine.WaitForSeconds(secondsPerFrame);
 		offset = new UnityEngine.Vector2(0.6f, 0.0f);
 		SendMessage("RendTex", UnityEngine.SendMessageOptions.DontRequireReceiver);
-		yield return new UnityEngine.WaitForSeconds(framesPerSecond);
+		yield return new UnityEngine.WaitForSeconds(secondsPerFrame);
 		offset = new UnityEngine.Vector2(0.8f, 0.0f);
 		SendMessage("RendTex", UnityEngine.SendMessageOptions.DontRequireReceiver);
-		yield return new UnityEngine.WaitForSeconds(framesPerSecond);
+		yield return new UnityEngine.WaitForSeconds(secondsPerFrame);
 
 		// Dropping to y -10 hides the finished effect. MainCtr raises it to y 0.3 again before the
 		// next explosion.

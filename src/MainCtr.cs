@@ -127,7 +127,7 @@ public class MainCtr : UnityEngine.MonoBehaviour
 			}
 		}
 
-		int RandomAnimMode = 9;
+		int explodeAnimCount = 9;
 
 		int delayValue = 60;
 
@@ -139,14 +139,14 @@ public class MainCtr : UnityEngine.MonoBehaviour
 			TimerTextAnim += UnityEngine.Time.deltaTime;
 			if (!(TimerTextAnim <= delayValue))
 			{
-				if (AnimCount <= RandomAnimMode)
+				if (AnimCount <= explodeAnimCount)
 				{
 					ChangeWanpopoTex();
 				}
 
 				TimerTextAnim = 0;
 				AnimCount += 1;
-				if (AnimCount >= RandomAnimMode + 2 && AnimMode != 5)
+				if (AnimCount >= explodeAnimCount + 2 && AnimMode != 5)
 				{
 					AnimCount = 0;
 					NowTexNum = 0;
@@ -162,7 +162,7 @@ public class MainCtr : UnityEngine.MonoBehaviour
 			}
 			// This is checked every frame, so it fires in the same frame AnimCount reaches 9. The
 			// increment to 10 stops it from repeating.
-			if (AnimCount == RandomAnimMode && AnimMode != 5)
+			if (AnimCount == explodeAnimCount && AnimMode != 5)
 			{
 				UnityEngine.Vector3 explodePosition = ExplodeItaObj.transform.localPosition;
 				explodePosition.y = 0.3f;
